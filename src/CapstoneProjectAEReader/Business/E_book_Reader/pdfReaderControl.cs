@@ -195,13 +195,13 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
             { // error occur to this reader when dealing with encrypted pdf 
                 PdfReader pdfReader = null;
                 pdfReader = new PdfReader(SourcePdfPath, new System.Text.ASCIIEncoding().GetBytes(Password));
-                IList<Dictionary<string, object>> bookmarks = SimpleBookmark.GetBookmark(pdfReader);
+                IList<System.util.INullValueDictionary<string, object>> bookmarks = SimpleBookmark.GetBookmark(pdfReader);
 
                 using (MemoryStream ms = new MemoryStream())
                 {
                     // An ISO-8859-1 encoded export, so outline titles outside that character set
                     // may not come through unchanged.
-                    SimpleBookmark.ExportToXML(bookmarks, ms, "ISO8859-1", true);
+                    SimpleBookmark.ExportToXml(bookmarks, ms, "ISO8859-1", true);
                     File.WriteAllBytes(xmlOutputPath, ms.ToArray());
                 }
             }
