@@ -347,9 +347,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
 		public override void DeleteBookmark(RoutedPropertyChangedEventArgs<Object> e , string strSelectedItem)
         {
-            // The path starts one Title level deeper than in AddBookmark and UpdateBookmark, so
-            // the same selection resolves one level lower here.
-            string strSelectedItemPath = "/Bookmark/Title/";
+            string strSelectedItemPath = "/Bookmark/";
             Stack<TreeViewItem> items = GetNodeParent(e.NewValue as UIElement);
 
             foreach (TreeViewItem item in items)
