@@ -15,14 +15,6 @@ namespace AxAcroPDFLib
 
         public string src { get; set; }
 
-        public bool ShowToolbar { get; private set; }
-
-        public string LayoutMode { get; private set; }
-
-        public string View { get; private set; }
-
-        public string PageMode { get; private set; }
-
         public float Zoom { get; private set; }
 
         /// <summary>
@@ -41,22 +33,18 @@ namespace AxAcroPDFLib
 
         public void setShowToolbar(bool on)
         {
-            ShowToolbar = on;
         }
 
         public void setLayoutMode(string layoutMode)
         {
-            LayoutMode = layoutMode;
         }
 
         public void setView(string viewMode)
         {
-            View = viewMode;
         }
 
         public void setPageMode(string pageMode)
         {
-            PageMode = pageMode;
         }
 
         public void setZoom(float percent)
