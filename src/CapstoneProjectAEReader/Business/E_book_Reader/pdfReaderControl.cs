@@ -47,8 +47,8 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
         private String filePath;
         public AxAcroPDF axAcroPDF1;
         /// <summary>
-        /// Zoom offset in steps of 10 added to a base of 60 by ZoomIn and ZoomOut; it is not reset
-        /// when a file is loaded.
+        /// Zoom offset in steps of 10 added to a base of 100, the zoom a file opens at, by ZoomIn and
+        /// ZoomOut; it is not reset when a file is loaded.
         /// </summary>
         public int counter = 0;
         /// <summary>
@@ -272,22 +272,25 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 		}
 		
 		/// <summary>
-		/// The zoom is 60 + counter; from counter 0 the first ZoomIn gives 70 and the first ZoomOut
-		/// gives 50. There is no lower or upper limit.
+		/// The zoom is 100 + counter; from counter 0 the first ZoomIn gives 110 and the first ZoomOut
+		/// gives 90. ZoomOut stops at 10; there is no upper limit.
 		/// </summary>
 		public override void ZoomIn()
 		{	
 			counter += 10;
 			float zoom = 0;
-			zoom = 60+counter;
+			zoom = 100+counter;
 			axAcroPDF1.setZoom(zoom);
 		}
 
 		public override void ZoomOut()
 		{		
-			counter -= 10;
+			if (counter > -90)
+			{
+				counter -= 10;
+			}
 			float zoom = 0;
-			zoom = 60+counter;	
+			zoom = 100+counter;	
 			axAcroPDF1.setZoom(zoom);		
 		}
 		
