@@ -472,7 +472,8 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
                 XmlNodeList nodeList;
                 nodeList = xmlNode.ChildNodes;
 
-                if (nodeList.Count > 1)
+                // The root's children are all bookmarks, so a lone one is an item too.
+                if (nodeList.Count > 1 || xmlNode.Name.Equals("Bookmark"))
                 {
                     int i;
 
@@ -521,7 +522,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
                 }
                 else //node have 1 child which is the target for declare header -> break
                 {
-                    // A single child is taken as the node's own text and becomes the header.
+                    // A Title's single child is taken as its own text and becomes the header.
                     xNode = xmlNode.ChildNodes[0];
 
                     treeNode.Header = xNode.InnerText.Trim();
