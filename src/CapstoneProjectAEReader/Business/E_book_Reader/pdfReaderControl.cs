@@ -310,9 +310,9 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 		}
 
 		/// <summary>
-		/// The XPath depth comes from how many TreeViewItem ancestors the selected item has. With
-		/// two ancestors the path is /Bookmark/Title/Title[contains(text(),'x')], and the new entry
-		/// is added as a sibling of the first match.
+		/// The XPath takes, under each TreeViewItem ancestor, the position of the item on the way to
+		/// the selected one. With two ancestors the path is
+		/// /Bookmark/Title[2]/Title[1][contains(text(),'x')], and the new entry is added as its sibling.
 		/// </summary>
 		public override void AddBookmark(RoutedPropertyChangedEventArgs<Object> e , string strSelectedItem, string strAddingItem, string strPageNumber)
         {
@@ -321,13 +321,11 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
             foreach (TreeViewItem item in items)
             {
-                strSelectedItemPath += "Title/";
+                strSelectedItemPath += "Title[" + (item.Items.IndexOf(item.ContainerFromElement(e.NewValue as DependencyObject)) + 1) + "]/";
             }
 
             strSelectedItemPath = strSelectedItemPath.Substring(0, strSelectedItemPath.Length - 1);
 
-            // A substring match on the trimmed header, so a title that contains another title can
-            // match the wrong node first.
             strSelectedItemPath = strSelectedItemPath + "[contains(text()," + ToXPathLiteral(strSelectedItem.Trim()) + ")]";
 
 
@@ -355,7 +353,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
             foreach (TreeViewItem item in items)
             {
-                strSelectedItemPath += "Title/";
+                strSelectedItemPath += "Title[" + (item.Items.IndexOf(item.ContainerFromElement(e.NewValue as DependencyObject)) + 1) + "]/";
             }
 
             strSelectedItemPath = strSelectedItemPath.Substring(0, strSelectedItemPath.Length - 1);
@@ -378,7 +376,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
             foreach (TreeViewItem item in items)
             {
-                strSelectedItemPath += "Title/";
+                strSelectedItemPath += "Title[" + (item.Items.IndexOf(item.ContainerFromElement(e.NewValue as DependencyObject)) + 1) + "]/";
             }
 
             strSelectedItemPath = strSelectedItemPath.Substring(0, strSelectedItemPath.Length - 1);
@@ -545,7 +543,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
             foreach (TreeViewItem item in items)
             {
-                strSelectedItemPath += "Title/";
+                strSelectedItemPath += "Title[" + (item.Items.IndexOf(item.ContainerFromElement(e.NewValue as DependencyObject)) + 1) + "]/";
             }
 
             strSelectedItemPath = strSelectedItemPath.Substring(0, strSelectedItemPath.Length - 1);
@@ -595,7 +593,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
         /// <summary>
         /// Walks the visual tree upward from the element and pushes every TreeViewItem ancestor;
-        /// the element itself is not included, so only the count is used by callers.
+        /// the element itself is not included, and the root ancestor comes out first.
         /// </summary>
         public static Stack<TreeViewItem> GetNodeParent(UIElement element)
         {
