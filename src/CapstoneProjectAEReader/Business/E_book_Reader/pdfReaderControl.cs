@@ -386,9 +386,16 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
             
             if (nodeSelectedItem != null)
             {
-                // Setting InnerText replaces all child nodes, so any nested bookmarks under this
-                // entry are removed along with the old title.
-                nodeSelectedItem.InnerText = strUpdateItem;
+                // Only the title's own text is replaced, ending in a newline as the export writes
+                // it, so nested bookmarks under this entry stay and are not read into its title.
+                XmlNode nodeTitleText = nodeSelectedItem.SelectSingleNode("text()");
+
+                if (nodeTitleText != null)
+                {
+                    nodeSelectedItem.RemoveChild(nodeTitleText);
+                }
+
+                nodeSelectedItem.PrependChild(xDoc.CreateTextNode(strUpdateItem + "\n"));
             }
 
             xDoc.Save(this.xmlFilePath);
