@@ -53,7 +53,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
         public int counter = 0;
         /// <summary>
         /// Tracked by the paging methods rather than read back from the viewer, so it can drift
-        /// from the page actually shown, for example after GoToPage or DisplayLastPage.
+        /// from the page actually shown, for example after DisplayLastPage.
         /// </summary>
         public int intCurrentPageNumber = 0;
         /// <summary>
@@ -196,6 +196,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
                 PdfReader pdfReader = null;
                 pdfReader = new PdfReader(SourcePdfPath, new System.Text.ASCIIEncoding().GetBytes(Password));
                 IList<System.util.INullValueDictionary<string, object>> bookmarks = SimpleBookmark.GetBookmark(pdfReader);
+                pdfReader.Close();
 
                 using (MemoryStream ms = new MemoryStream())
                 {
@@ -225,6 +226,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
                 titleElement = xdoc.CreateElement("Title");
                 titleElement.InnerText = "Last Page";
                 titleElement.SetAttribute("Page", pdfReader.NumberOfPages.ToString() + " ");
+                pdfReader.Close();
                 titleElement.SetAttribute("Action", "GoTo");
                 xdocChild.AppendChild(titleElement);
 
@@ -297,6 +299,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 		public override void GoToPage( int intPageNumber)
 		{
 			axAcroPDF1.setCurrentPage(intPageNumber);
+			intCurrentPageNumber = intPageNumber;
 		}
 
 		/// <summary>
@@ -403,7 +406,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
 		/// <summary>
 		/// Rebuilds the tree from the XML file and keeps the parsed document in xDoc for later
-		/// edits; load and parse errors are swallowed, leaving the tree as it was.
+		/// edits; a load or parse error is shown to the user and leaves the tree as it was.
 		/// </summary>
 		public override void LoadBookmark(System.Windows.Controls.TreeView tvBookmark, string xmlFilePath)
         {                
@@ -430,7 +433,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
             }
             catch (Exception ex)
             {
-
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
 
@@ -440,10 +443,11 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
         }
 
 		/// <summary>
-		/// Sends Ctrl+C to the focused window so the viewer copies its selection to the clipboard.
+		/// Focuses the viewer and sends it Ctrl+C, so it copies its selection to the clipboard.
 		/// </summary>
 		public override void PressKeys()
 		{
+			this.axAcroPDF1.Focus();
 			keybd_event(VK_LCONTROL, 0, 0, 0);
 			keybd_event(C, 0, 0, 0);
 			keybd_event(C, 0, KEYEVENTF_KEYUP, 0);
