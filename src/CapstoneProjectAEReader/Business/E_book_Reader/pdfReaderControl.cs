@@ -193,8 +193,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
         {
             try
             { // error occur to this reader when dealing with encrypted pdf 
-                PdfReader pdfReader = null;
-                pdfReader = new PdfReader(SourcePdfPath, new System.Text.ASCIIEncoding().GetBytes(Password));
+                PdfReader pdfReader = new PdfReader(SourcePdfPath, new System.Text.ASCIIEncoding().GetBytes(Password));
                 IList<System.util.INullValueDictionary<string, object>> bookmarks = SimpleBookmark.GetBookmark(pdfReader);
                 pdfReader.Close();
 
@@ -280,9 +279,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 		public override void ZoomIn()
 		{	
 			counter += 10;
-			float zoom = 0;
-			zoom = 100+counter;
-			axAcroPDF1.setZoom(zoom);
+			axAcroPDF1.setZoom(100 + counter);
 		}
 
 		public override void ZoomOut()
@@ -291,9 +288,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 			{
 				counter -= 10;
 			}
-			float zoom = 0;
-			zoom = 100+counter;	
-			axAcroPDF1.setZoom(zoom);		
+			axAcroPDF1.setZoom(100 + counter);
 		}
 		
 		public override void GoToPage( int intPageNumber)
@@ -308,8 +303,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 		/// </summary>
 		public override string GetSelectedText()
 		{
-			string selectedText = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.UnicodeText);
-			return selectedText ; 
+			return System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.UnicodeText);
 		}
 
 		/// <summary>
@@ -422,9 +416,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
                 tvBookmark.Items.Add(treeItem);
 
                 //Loop down treeview
-                TreeViewItem bookmarkRoot = new TreeViewItem();
-                bookmarkRoot = (TreeViewItem)tvBookmark.Items[0];
-                addTreeNode(xDoc.DocumentElement, bookmarkRoot);
+                addTreeNode(xDoc.DocumentElement, treeItem);
 
                 foreach (TreeViewItem t in tvBookmark.Items)
                 {
@@ -478,8 +470,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
 
             if (xmlNode.HasChildNodes) //current node has child 
             {
-                XmlNodeList nodeList;
-                nodeList = xmlNode.ChildNodes;
+                XmlNodeList nodeList = xmlNode.ChildNodes;
 
                 // The root's children are all bookmarks, so a lone one is an item too.
                 if (nodeList.Count > 1 || xmlNode.Name.Equals("Bookmark"))
@@ -609,7 +600,7 @@ namespace CapstoneProjectAEReader.Business.E_book_Reader
         public static Stack<TreeViewItem> GetNodeParent(UIElement element)
         {
             Stack<TreeViewItem> result = new Stack<TreeViewItem>();
-            TreeViewItem parent = element as TreeViewItem;
+            TreeViewItem parent;
 
             while (element != null)
             {
